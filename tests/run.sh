@@ -1,7 +1,7 @@
 #!/bin/bash
 # Builds TitaGo, then runs it with mono on a registry made in a fresh temporary folder.
-cd "$(dirname "$0")/.." && dotnet build -nologo -v q src/TITA_GO_1.0.0.0/TitaGo || exit 1
-exe=$PWD/src/TITA_GO_1.0.0.0/TitaGo/bin/Debug/net48/TitaGo.exe
+cd "$(dirname "$0")/.." && dotnet build -nologo -v q src/TitaGo || exit 1
+exe=$PWD/src/TitaGo/bin/Debug/net48/TitaGo.exe
 B=$(mktemp -d) && trap 'rm -rf "$B"' EXIT
 pass=0 fail=0 n=0
 key() { mkdir -p "$1" && echo "<values><value name=\"$2\" type=\"$3\">$4</value></values>" >"$1/values.xml"; }
